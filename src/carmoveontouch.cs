@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class carmoveontouch : MonoBehaviour {
+	private float h ;
+	private float v ;
+	
+	private float horozontalSpeed= 1f;
+	public GameObject nosefect;
+	void  Update ()
+	{
+		
+		// Exactly one finger steers. Two or more fingers neither steer nor hide the nose effect.
+		if (Input.touchCount == 1)
+		{
+			Touch touch = Input.GetTouch(0);
+			nosefect.SetActive (true);
+			if (touch.phase == TouchPhase.Moved)
+			{
+				float horozontaldelta = horozontalSpeed * touch.deltaPosition.x;
+
+				// A 10 pixel drag to the right turns the car 10 degrees left.
+				transform.Rotate(0, - horozontaldelta, 0);
+			
+			}
+		
+			
+		}
+		if (Input.touchCount == 0) 
+					{
+						nosefect.SetActive (false);
+					}
+	
+	}
+	
+	
+}
