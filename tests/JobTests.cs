@@ -6,31 +6,31 @@ public class JobTests {
 
 	[Fact]
 	public void MenuPanelsExcludeEachOtherAndTheNoticeShowsOnce () {
-		var shows = Shows (Play (@"tap extrabuttonsscript.settingpanelfunction
+		var shows = Shows (Play (@"tap extrabuttonsscript.scenepanelfunction
+show
+tap extrabuttonsscript.settingpanelfunction
 tap extrabuttonsscript.info
 tap extrabuttonsscript.settingpanelfunctionclose
 show
 tap extrabuttonsscript.carpanelfunction
 show
-tap extrabuttonsscript.scenepanelfunction
-show
 wait 1.5
-show
-tap extrabuttonsscript.carpanelfunction
-tap extrabuttonsscript.scenepanelfunction
+tap extrabuttonsscript.info
 tap extrabuttonsscript.infoclose
+tap extrabuttonsscript.scenepanelfunction
 show"));
-		Assert.Contains ("infopanel", Visible (shows[0]));
-		Assert.DoesNotContain ("settingpanel", Visible (shows[0]));
-		Assert.Contains ("carpanel", Visible (shows[1]));
-		Assert.Contains ("cars", Visible (shows[1]));
-		Assert.DoesNotContain ("infopanel", Visible (shows[1]));
-		Assert.Contains ("scenepanel", Visible (shows[2]));
-		Assert.Contains ("carnotselected", Visible (shows[2]));
-		Assert.DoesNotContain ("carpanel", Visible (shows[2]));
+		Assert.Contains ("scenepanel", Visible (shows[0]));
+		Assert.Contains ("carnotselected", Visible (shows[0]));
+		Assert.Contains ("infopanel", Visible (shows[1]));
+		Assert.DoesNotContain ("settingpanel", Visible (shows[1]));
+		Assert.Contains ("carpanel", Visible (shows[2]));
+		Assert.Contains ("cars", Visible (shows[2]));
+		Assert.DoesNotContain ("scenepanel", Visible (shows[2]));
+		Assert.DoesNotContain ("infopanel", Visible (shows[2]));
+		Assert.Contains ("scenepanel", Visible (shows[3]));
 		Assert.DoesNotContain ("carnotselected", Visible (shows[3]));
-		Assert.Contains ("scenepanel", Visible (shows[4]));
-		Assert.DoesNotContain ("carnotselected", Visible (shows[4]));
+		Assert.DoesNotContain ("carpanel", Visible (shows[3]));
+		Assert.DoesNotContain ("infopanel", Visible (shows[3]));
 	}
 
 	[Fact]
