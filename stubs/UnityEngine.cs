@@ -274,8 +274,9 @@ namespace UnityEngine {
 			foreach (var timer in timers.ToList ()) {
 				if (!objects.Contains (timer.owner.gameObject)) {
 					timers.Remove (timer);
+					continue;
 				}
-				if (timer.due > now + 1e-6 || !timers.Contains (timer)) {
+				if (timer.due > now + 1e-6) {
 					continue;
 				}
 				if (timer.call != null) {
