@@ -546,14 +546,14 @@ public class balls : MonoBehaviour {
 			failcount=0;
 		}
 		//..........level1......
-		if (level1.activeInHierarchy && count == 10) {
+		if (level1.activeInHierarchy && count >= 10) {
 
-			// This starts a new completecall on every frame the count holds, so several timers run
-			// at once. The first to finish sets complete.
+			// This starts a new completecall on every frame the count is reached, so several timers
+			// run at once. The first to finish sets complete.
 			StartCoroutine("completecall");
 			// complete turns true only 4.5 s after the count is first reached. The unlock key is
-			// written on that later frame, and only if this level is still active and the count
-			// still holds.
+			// written on that later frame, and only if this level is still active. Balls that go in
+			// meanwhile raise the count past the target without losing the unlock.
 			if (complete) {
 
 				PlayerPrefs.SetInt("l1", 1);
@@ -568,7 +568,7 @@ public class balls : MonoBehaviour {
 				redbal2 = true;
 				whitebal2 = false;
 			}
-			if (count1 == 7) {
+			if (count1 >= 7) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -593,7 +593,7 @@ public class balls : MonoBehaviour {
 				bluebal3 = false;
 				redbal3 = true;
 			}
-			if (count2 == 2) {
+			if (count2 >= 2) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -630,7 +630,7 @@ public class balls : MonoBehaviour {
 				purplebal4 = false;
 				bluebal4 = true;
 			}
-			if (count1 == 3) {
+			if (count1 >= 3) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -663,7 +663,7 @@ public class balls : MonoBehaviour {
 		//.................level7........................
 		if (level7.activeInHierarchy) {
 
-			if (count == 4) {
+			if (count >= 4) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -678,7 +678,7 @@ public class balls : MonoBehaviour {
 		//..............level8................
 		if (level8.activeInHierarchy) {
 
-			if (count == 5) {
+			if (count >= 5) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -701,7 +701,7 @@ public class balls : MonoBehaviour {
 				fivechbal=false;
 			}
 
-			if (count2 == 2) {
+			if (count2 >= 2) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -714,7 +714,7 @@ public class balls : MonoBehaviour {
 		//...................level10...................
 		if (level10.activeInHierarchy) {
 
-			if (count == 5) {
+			if (count >= 5) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -779,7 +779,7 @@ public class balls : MonoBehaviour {
 
 		//.............level14...................
 		if (level14.activeInHierarchy) {
-			if (count == 6) {
+			if (count >= 6) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -794,7 +794,7 @@ public class balls : MonoBehaviour {
 		//..............level15...................
 		if (level15.activeInHierarchy) {
 
-			if (count == 5) {
+			if (count >= 5) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -820,7 +820,7 @@ public class balls : MonoBehaviour {
 		//..............level17....................
 		if (level17.activeInHierarchy) {
 
-			if (count == 5) {
+			if (count >= 5) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -840,7 +840,7 @@ public class balls : MonoBehaviour {
 				lightbal18 = false;
 				darkbal18 = true;
 			}
-			if (count1 == 4) {
+			if (count1 >= 4) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -852,7 +852,7 @@ public class balls : MonoBehaviour {
 		}
 		//...............level19........................
 		if (level19.activeInHierarchy) {
-			if (count == 6) {
+			if (count >= 6) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -866,7 +866,7 @@ public class balls : MonoBehaviour {
 		if (level20.activeInHierarchy) {
 
 
-			if (count == 6) {
+			if (count >= 6) {
 
 				StartCoroutine("completecall");
 				if (complete) {
@@ -1933,6 +1933,8 @@ if (level23.activeInHierarchy) {
 
 	public void home(){
 		Application.LoadLevel ("loading");
+		// The mute from pause is undone here too, or the menu would stay silent.
+		AudioListener.volume = 1;
 	}
 
 	public void pause(){

@@ -16,6 +16,8 @@ public class modeselection : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		if (failcomplete.lpanel) {
+			// Used up here, so a later home from the game opens the plain menu.
+			failcomplete.lpanel = false;
 			if (lp2) {
 				levelpanel1.SetActive (true);
 			}

@@ -139,6 +139,8 @@ show"));
 		Assert.Contains ("complete", Visible (shows[2]));
 		Assert.Equal ("500", Last (shows[2], "text highscoretext"));
 		Assert.Equal ("highscore=500 l1=1", Last (shows[2], "prefs"));
+		// A ball that goes in while the complete text shows keeps the unlock.
+		Assert.Equal ("highscore=500 l1=1", Last (Play (Level (1) + Repeat ("hit balls ball", 11) + "wait 5\nshow"), "prefs"));
 	}
 
 	[Fact]
@@ -192,12 +194,13 @@ show
 tap balls.pause
 tap balls.restart
 show
+tap balls.pause
 tap balls.home
 show");
 		var shows = Shows (output);
 		Assert.Equal (new[] { "0.01", "0" }, new[] { Last (shows[0], "timeScale"), Last (shows[0], "volume") });
 		Assert.Contains ("pausepanel", Visible (shows[0]));
-		Assert.Equal (3, output.Split ("ad: video").Length - 1);
+		Assert.Equal (4, output.Split ("ad: video").Length - 1);
 		Assert.Equal (new[] { "1", "1" }, new[] { Last (shows[1], "timeScale"), Last (shows[1], "volume") });
 		Assert.DoesNotContain ("pausepanel", Visible (shows[1]));
 		Assert.Contains ("hint3", Visible (shows[1]));
@@ -209,6 +212,7 @@ show");
 		Assert.Contains ("level3", Visible (shows[3]));
 		Assert.Contains ("scene: loading\nscene: mainscene", shows[3]);
 		Assert.StartsWith ("mainscene", shows[4]);
+		Assert.Equal ("1", Last (shows[4], "volume"));
 	}
 
 	[Fact]
@@ -249,7 +253,7 @@ show");
 
 	[Fact]
 	public void TheResultScreenShowsTheOutcomeAndItsButtonsWork () {
-		var output = Play (WinLevel1 + "show\ntap failcomplete.rate\ntap failcomplete.restart\nshow\nhit balls Player\nwait 1.6\nshow\ntap failcomplete.next\nshow");
+		var output = Play (WinLevel1 + "show\ntap failcomplete.rate\ntap failcomplete.restart\nshow\nhit balls Player\nwait 1.6\nshow\ntap failcomplete.next\nshow\n" + Level (1) + "tap balls.home\nshow");
 		var shows = Shows (output);
 		Assert.Contains ("scene: failcomplete\nad: video\n", output);
 		Assert.Contains ("complete", Visible (shows[0]));
@@ -263,6 +267,7 @@ show");
 		Assert.StartsWith ("mainscene", shows[3]);
 		Assert.Contains ("levelpanel", Visible (shows[3]));
 		Assert.Contains ("lev2", Visible (shows[3]));
+		Assert.DoesNotContain ("levelpanel", Visible (shows[4]));
 	}
 
 	[Fact]
