@@ -1,9 +1,6 @@
 using UnityEngine;
 
 public class carmoveontouch : MonoBehaviour {
-	private float h ;
-	private float v ;
-	
 	private float horozontalSpeed= 1f;
 	public GameObject nosefect;
 	void  Update ()

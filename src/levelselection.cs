@@ -16,7 +16,6 @@ public class levelselection : MonoBehaviour {
 	bool once;
 
 	public Text highscoretext;
-	float f, g;
 
 	/// <summary>
 	/// Awake runs before Start, so this all-locked default only holds until Start applies the saved
