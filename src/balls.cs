@@ -289,7 +289,7 @@ public class balls : MonoBehaviour {
 		// Time scale outlives a scene load. Pause leaves it at 0.01 and restart reloads without
 		// touching it, so it is set back to 1 here.
 		Time.timeScale = 1;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// fail and complete are static and keep their values across scene loads. Without this
 		// reset, the first Update of the new scene would load "failcomplete" straight away.
 		fail = false;
