@@ -216,7 +216,7 @@ public class balls : MonoBehaviour {
 
 	public GameObject hint17;
 
-	//----------------hin18---------------
+	//----------------hint18---------------
 
 	public GameObject hint18;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class carmoveontouch : MonoBehaviour {
-	private float horozontalSpeed= 1f;
+	private float horizontalSpeed= 1f;
 	public GameObject nosefect;
 	void  Update ()
 	{
@@ -13,10 +13,10 @@ public class carmoveontouch : MonoBehaviour {
 			nosefect.SetActive (true);
 			if (touch.phase == TouchPhase.Moved)
 			{
-				float horozontaldelta = horozontalSpeed * touch.deltaPosition.x;
+				float horizontaldelta = horizontalSpeed * touch.deltaPosition.x;
 
 				// A 10 pixel drag to the right turns the car 10 degrees left.
-				transform.Rotate(0, - horozontaldelta, 0);
+				transform.Rotate(0, - horizontaldelta, 0);
 			
 			}
 		
