@@ -110,7 +110,7 @@ public class balls : MonoBehaviour {
 	public static  bool complete;
 	public static  int failcount;
 	public static float score;
-	public static float s;
+	public static float highscore;
 	public Text highscoretext;
 
 	//----------------point texts-------------
@@ -538,11 +538,11 @@ public class balls : MonoBehaviour {
 			}
 			// GetFloat returns 0 when the key is missing, so the first completion stores the
 			// reward alone.
-			float a = PlayerPrefs.GetFloat("highscore");
-			print (a);
+			float stored = PlayerPrefs.GetFloat("highscore");
+			print (stored);
 
-			s = score + a;
-			PlayerPrefs.SetFloat ("highscore", s);
+			highscore = score + stored;
+			PlayerPrefs.SetFloat ("highscore", highscore);
 			failcount=0;
 		}
 		//..........level1......

@@ -17,8 +17,8 @@ public class failcomplete : MonoBehaviour {
 		Time.timeScale = 1f;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		highscoretext.text = "" + PlayerPrefs.GetFloat ("highscore");
-		// With no saved high score, both the text and balls.s start at 0.
-		balls.s = PlayerPrefs.GetFloat ("highscore");
+		// With no saved high score, both the text and balls.highscore start at 0.
+		balls.highscore = PlayerPrefs.GetFloat ("highscore");
 		once = true;
 		// These checks are independent, so if both flags are set, both panels show.
 		if (balls.fail) {

@@ -48,9 +48,9 @@ public class levelselection : MonoBehaviour {
 	void Start () {
 		once = false;
 		highscoretext.text = "" + PlayerPrefs.GetFloat ("highscore");
-		// The stored score is copied into balls.s so that the ad reward adds to the saved total
-		// and not to a separate value.
-		balls.s = PlayerPrefs.GetFloat ("highscore");
+		// The stored score is copied into balls.highscore so that the ad reward adds to the saved
+		// total and not to a separate value.
+		balls.highscore = PlayerPrefs.GetFloat ("highscore");
 
 		// Invoke delays run on scaled time. If the time scale were left at 0 on arrival, the
 		// delayed load calls from the level buttons would never fire.
@@ -439,8 +439,8 @@ public class levelselection : MonoBehaviour {
 			// Only a fully watched ad adds 100 to the score. For example, a stored 250 becomes
 			// 350, is saved back under "highscore", and the label is refreshed from the saved
 			// value. Skipped and failed results change nothing.
-			balls.s += 100f;
-			PlayerPrefs.SetFloat("highscore", balls.s);
+			balls.highscore += 100f;
+			PlayerPrefs.SetFloat("highscore", balls.highscore);
 			highscoretext.text=""+ PlayerPrefs.GetFloat("highscore");
 			break;
 		case ShowResult.Skipped:
