@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 using static Game;
 
-/// <summary>The rules, branches and error paths that the jobs rest on.</summary>
+/// <summary>The rules, branches and error paths that play rests on.</summary>
 public class RuleTests {
 
 	[Fact]

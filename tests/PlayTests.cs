@@ -1,8 +1,8 @@
 using Xunit;
 using static Game;
 
-/// <summary>One test for each job in the jobs list, played through the example host.</summary>
-public class JobTests {
+/// <summary>One test for each thing the player does, played through the example host.</summary>
+public class PlayTests {
 
 	[Fact]
 	public void MenuPanelsExcludeEachOtherAndTheNoticeShowsOnce () {
